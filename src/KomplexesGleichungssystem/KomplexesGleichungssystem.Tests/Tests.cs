@@ -36,6 +36,17 @@ namespace KomplexesGleichungssystem.Tests
             Gleich(-Math.Sqrt(3), 1, a);
         }
 
+        [Fact]
+        public void LoesenTauschtZeilenUndErkenntSingulaereSysteme()
+        {
+            CKomplex[] x = Gleichungssystem.Loesen(new CKomplex[,] { { Z(0, 0), Z(1, 0), Z(2e15, 0) }, { Z(-1, 0), Z(0, 0), Z(0, -3) } });
+            Gleich(0, 3, x[0]);
+            Assert.Equal(90, x[0].Winkel, 9);
+            Gleich(2e15, 0, x[1]);
+            // zweite Zeile = (2 + j) * erste Zeile
+            Assert.Throws<InvalidOperationException>(() => Gleichungssystem.Loesen(new CKomplex[,] { { Z(1, 1), Z(2, -1), Z(1, 0) }, { Z(1, 3), Z(5, 0), Z(0, 0) } }));
+        }
+
         static bool Abgewiesen(TextBox box, char zeichen)
         {
             KeyPressEventArgs e = new KeyPressEventArgs(zeichen);
@@ -66,8 +77,10 @@ namespace KomplexesGleichungssystem.Tests
             Assert.Equal("0", n.Text);
         }
 
-        [Fact]
-        public void EinNeuesNErsetztDasGitter()
+        [Theory]
+        [InlineData(false, "1 0 -1 0 -1 2 0 0,5 0,5 0,5 1 1")]
+        [InlineData(true, "1 0 1 0 3 0 1 90 1,4142136 45 2,8284271 45")]
+        public void NeuesGitterLoesenZeigtDieUnbekannten(bool polar, string eintraege)
         {
             using (Hauptfenster f = new Hauptfenster())
             {
@@ -78,8 +91,14 @@ namespace KomplexesGleichungssystem.Tests
                 f.anzahl.Text = "2";
                 f.anlegen.PerformClick();
                 Assert.Null(alt.FindForm());
-                Assert.Equal(2 * 3 * 2, f.felder.Length);
-                Assert.Same(f, f.felder[1, 2, 1].FindForm());
+                f.polar.Checked = polar;
+                string[] e = eintraege.Split(' ');
+                for (int k = 0; k < 12; k++)
+                {
+                    f.felder[k / 6, k / 2 % 3, k % 2].Text = e[k];
+                }
+                f.loesen.PerformClick();
+                Assert.Equal("x1 = 1 + j1   Betrag 1,414, Winkel 45°\r\nx2 = 2 - j1   Betrag 2,236, Winkel -26,57°\r\n", f.ergebnis.Text);
             }
         }
     }
