@@ -8,16 +8,14 @@ namespace KomplexesGleichungssystem
     {
         public NumTxtBox(int x = 0, int y = 0)
         {
-            Point pt1 = new Point(x, y);
-            this.Location = pt1;
+            this.Location = new Point(x, y);
             this.Text = "0";
             this.KeyPress += new KeyPressEventHandler(NumTxtBox_KeyPress);
             this.Leave += new EventHandler(NumTxtBox_Leave);
         }
         public NumTxtBox(int x = 0, int y = 0, int width = 0, int height = 0)
         {
-            Point pt1 = new Point(x, y);
-            this.Location = pt1;
+            this.Location = new Point(x, y);
             this.Text = "0";
             this.Width = width;
             this.Height = height;

@@ -8,15 +8,13 @@ namespace KomplexesGleichungssystem
     {
         public NumTextBox(int x = 0, int y = 0)
         {
-            Point pt1 = new Point(x, y);
-            this.Location = pt1;
+            this.Location = new Point(x, y);
             this.Text = "0";
             this.KeyPress += new KeyPressEventHandler(NumTextBox_KeyPress);
         }
         public NumTextBox(int x = 0, int y = 0, int width = 0, int height = 0)
         {
-            Point pt1 = new Point(x, y);
-            this.Location = pt1;
+            this.Location = new Point(x, y);
             this.Text = "0";
             this.Width = width;
             this.Height = height;
@@ -34,7 +32,7 @@ namespace KomplexesGleichungssystem
             }
 
             // only allow one decimal point
-            if (e.KeyChar == (',') && ((TextBox)sender).Text.IndexOf(',') > -1)
+            if (e.KeyChar == (',') && tb.Text.IndexOf(',') > -1)
             {
                 e.Handled = true;
             }
