@@ -43,6 +43,9 @@ namespace KomplexesGleichungssystem.Tests
             Gleich(0, 3, x[0]);
             Assert.Equal(90, x[0].Winkel, 9);
             Gleich(2e15, 0, x[1]);
+            CKomplex minus = Z(0, 0);
+            minus.setpolar(-2, 0);
+            Gleich(-0.5, 0, Gleichungssystem.Loesen(new CKomplex[,] { { minus, Z(1, 0) } })[0]);
             // zweite Zeile = (2 + j) * erste Zeile
             Assert.Throws<InvalidOperationException>(() => Gleichungssystem.Loesen(new CKomplex[,] { { Z(1, 1), Z(2, -1), Z(1, 0) }, { Z(1, 3), Z(5, 0), Z(0, 0) } }));
         }

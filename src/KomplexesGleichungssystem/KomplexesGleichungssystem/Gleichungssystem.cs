@@ -11,17 +11,17 @@ namespace KomplexesGleichungssystem
             double groesste = 0;
             for (int i = 0; i < n * n; i++)
             {
-                groesste = Math.Max(groesste, m[i / n, i % n].Betrag);
+                groesste = Math.Max(groesste, Math.Abs(m[i / n, i % n].Betrag));
             }
             for (int k = 0; k < n; k++)
             {
                 int p = k;
                 for (int i = k + 1; i < n; i++)
                 {
-                    if (m[i, k].Betrag > m[p, k].Betrag) p = i;
+                    if (Math.Abs(m[i, k].Betrag) > Math.Abs(m[p, k].Betrag)) p = i;
                 }
                 // bis auf Rundungsfehler null
-                if (m[p, k].Betrag <= groesste * 1e-12)
+                if (Math.Abs(m[p, k].Betrag) <= groesste * 1e-12)
                 {
                     throw new InvalidOperationException("Das Gleichungssystem hat keine eindeutige Lösung.");
                 }
